@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class MainButtons : MonoBehaviour 
+{
+	
+	// Use this for initialization
+	void Start () 
+	{
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	
+	}
+	public void Btn_Play()
+	{
+	
+	}
+}
