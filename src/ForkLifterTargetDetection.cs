@@ -40,6 +40,9 @@ public class ForkLifterTargetDetection : MonoBehaviour {
     public GameObject car1, car2, car3, car4;
     public GameObject rep1, rep2, rep3, rep4;
 
+    // Collisions with anything outside the named scene objects; the third ends the level.
+    public static int count;
+
 	void Start () {
 	
 	}
@@ -97,9 +100,9 @@ public class ForkLifterTargetDetection : MonoBehaviour {
             && col.collider.name != "rep4")
         {
             Debug.Log(col.collider.name);
-            targetDetection.count++;
-            Debug.Log("Number of Collisions: " + targetDetection.count);
-            if (targetDetection.count >= 3)
+            count++;
+            Debug.Log("Number of Collisions: " + count);
+            if (count >= 3)
             {
                 GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_GameOver();
             }

@@ -6,6 +6,7 @@ public static class GameConstants
     public static bool isGameOver;
     public static bool isGamePaused;
     public static bool isMissionFailed;
+    public static bool IsLevelCompleted;
 		public static bool isCrashed;
 		public static bool isShowingObjective;
   

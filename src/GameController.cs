@@ -31,13 +31,13 @@ public class GameController : MonoBehaviour {
 	void Start () {
 		Time.timeScale = 1;
 		levelcount = PlayerPrefs.GetInt("CurrentLevel");
-		Constants.isGameOver = false;
+		GameConstants.isGameOver = false;
 		Overtime.SetActive (false);
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if (!Constants.isGameOver) {
+		if (!GameConstants.isGameOver) {
 		
 		timecount -= Time.deltaTime;
 		if(timecount <0)
@@ -46,8 +46,8 @@ public class GameController : MonoBehaviour {
 			// path.
 			timecount = 0;
 				Overtime.SetActive(true);
-				Constants.isGamePaused = true;
-				Constants.isGameOver = true;
+				GameConstants.isGamePaused = true;
+				GameConstants.isGameOver = true;
 		}
 
 		if (timecount > 0) {
@@ -67,16 +67,16 @@ public class GameController : MonoBehaviour {
 					// Time.timeScale is global and survives scene loads, so the zero set at game
 					// over is undone here.
 					Time.timeScale = 1;
-					Constants.isGameOver = false;
-					Constants.IsLevelCompleted = false;
+					GameConstants.isGameOver = false;
+					GameConstants.IsLevelCompleted = false;
 					Application.LoadLevel(Application.loadedLevel);
                     pauD.SetActive(false);
 				}
 				if(hit.collider.tag == "homebutton")
 				{
 					Application.LoadLevel("main");
-					Constants.isGameOver = false;
-					Constants.IsLevelCompleted = false;
+					GameConstants.isGameOver = false;
+					GameConstants.IsLevelCompleted = false;
 					Time.timeScale = 1;
                     pauD.SetActive(false);
 				}
@@ -85,7 +85,7 @@ public class GameController : MonoBehaviour {
 				{
 					Time.timeScale = 1;
 					Application.LoadLevel(Application.loadedLevel+1);
-					Constants.IsLevelCompleted = false;
+					GameConstants.IsLevelCompleted = false;
                     pauD.SetActive(false);
 				}
 			}
@@ -119,7 +119,7 @@ public class GameController : MonoBehaviour {
 	public void gameoverscenario2()
 	{
 		levelfail.SetActive (true);
-		Constants.isGameOver = true;
+		GameConstants.isGameOver = true;
 		StartCoroutine("Delay");
 	}
 
