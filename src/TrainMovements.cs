@@ -22,6 +22,8 @@ public class TrainMovements : MonoBehaviour
 
 	private bool isInnerView;
 
+	private int pathIndex;
+
 	private void Start()
 	{
 		this.UIcam = GameObject.FindWithTag("MainCamera");
@@ -30,6 +32,14 @@ public class TrainMovements : MonoBehaviour
 
 	private void Update()
 	{
+		if (this.istrainStrat)
+		{
+			base.transform.position = Vector3.MoveTowards(base.transform.position, this.paths[this.pathIndex].transform.position, this.speed * Time.deltaTime);
+			if (base.transform.position == this.paths[this.pathIndex].transform.position && this.pathIndex < this.paths.Length - 1)
+			{
+				this.pathIndex++;
+			}
+		}
 	}
 
 	public void TrainStart()
