@@ -12,6 +12,7 @@ public class MainMenuController : MonoBehaviour {
 		
 		if (Input.GetKey(KeyCode.Escape))
 		{
+			exitmenu.SetActive(true);
 		}
 
 		// Exit-dialog buttons. The menu buttons below are tested again on the same mouse release.
