@@ -53,6 +53,15 @@ public class MainMenuScript : MonoBehaviour
 		GameObject.Find("PlayButton").GetComponent<DialogButton>().TouchDown_Click_Event += playButton_OnClickListener;
 		GameObject.Find("MoreButton").GetComponent<DialogButton>().TouchDown_Click_Event+= moreButton_OnClickListener;
 		GameObject.Find("FeedbackButton").GetComponent<DialogButton>().TouchDown_Click_Event+= feedbackButton_OnClickListener;
+		GameObject.Find("GameStartButton").GetComponent<DialogButton>().TouchDown_Click_Event+= GameStartButton_OnClickListener;
+		GameObject.Find("StoreButton").GetComponent<DialogButton>().TouchDown_Click_Event+= storeButton_OnClickListener;
+		GameObject.Find("RateusButton").GetComponent<DialogButton>().TouchDown_Click_Event+= RateusButton_OnClickListener;
+		GameObject.Find("OkButton").GetComponent<DialogButton>().TouchDown_Click_Event+= lockedMissionOkButton_OnClickListener;
+		foreach (GameObject mission in GameObject.FindGameObjectsWithTag("Button"))
+			mission.GetComponent<DialogButton>().TouchDown_Click_Event+= missionSelectionButton_OnClickListener;
+		selectedMission = GameObject.Find("Mission1");
+		lockedMissionDialog = GameObject.Find("LockedMissionDialog");
+		lockedMissionDialog.SetActive(false);
 		Logo = GameObject.Find("Logo");
 		
 		if (GameObject.Find("RestoreButton")) {
@@ -92,8 +101,8 @@ public class MainMenuScript : MonoBehaviour
 	
 	public void RestoreButton_OnClick (GameObject sender)
 	{
-	
-		
+		storeScript.RestoreProducts();
+		restoreButton.gameObject.SetActive(!GameConstants.isRestoreButtonDisabled());
 	}
 	
 	

@@ -10,6 +10,8 @@ public class StoreScript : MonoBehaviour
 
 	private bool enableGUI = true;
 
+	private Billing billing = new Billing();
+
 	public event Action<string> OnSuccessfullPurchase_Event;
 
 	public event Action<string> OnSuccessfullRestore_Event;
@@ -28,6 +30,12 @@ public class StoreScript : MonoBehaviour
 			array[num] = text.Trim();
 			num++;
 		}
+		this.billing.billingSupportedEvent += this.billingSupportedEvent;
+		this.billing.billingNotSupportedEvent += this.billingNotSupportedEvent;
+		this.billing.queryInventoryFailedEvent += this.queryInventoryFailedEvent;
+		this.billing.purchaseCompleteAwaitingVerificationEvent += this.purchaseCompleteAwaitingVerificationEvent;
+		this.billing.purchaseFailedEvent += this.purchaseFailedEvent;
+		this.billing.consumePurchaseFailedEvent += this.consumePurchaseFailedEvent;
 	}
 
 	private void billingSupportedEvent()
@@ -68,10 +76,22 @@ public class StoreScript : MonoBehaviour
 
 	public void RestoreProducts()
 	{
+		foreach (string id in this.billing.restoreTransactions())
+		{
+			if (id == "removeads")
+			{
+				GameConstants.DisableAds();
+			}
+			if (id == "unlockall")
+			{
+				this.UnlockAll();
+			}
+		}
 	}
 
 	private void UnlockAll()
 	{
+		PlayerPrefs.SetInt("unlocked", 1);
 	}
 
 	public bool isInternetConnected()
