@@ -44,7 +44,7 @@ public class ForkLifterTargetDetection : MonoBehaviour {
     public static int count;
 
 	void Start () {
-	
+		count = 0;
 	}
 	
 	void Update () {
@@ -541,6 +541,7 @@ public class ForkLifterTargetDetection : MonoBehaviour {
         parking8.GetComponent<BoxCollider>().enabled = false;
 
         success.SetActive(true);
+        GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
         GetComponent<Rotation>().enabled = false;
         Time.timeScale = 0;
     }
@@ -598,6 +599,7 @@ public class ForkLifterTargetDetection : MonoBehaviour {
        
         yield return new WaitForSeconds(1f);
         success.SetActive(true);
+        GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
         Time.timeScale = 0;
     }
 
@@ -644,6 +646,7 @@ public class ForkLifterTargetDetection : MonoBehaviour {
         place4.SetActive(true);
         yield return new WaitForSeconds(1f);
         success.SetActive(true);
+        GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
         
         Time.timeScale = 0;
     }
@@ -700,6 +703,7 @@ public class ForkLifterTargetDetection : MonoBehaviour {
         los5.SetActive(true);
         yield return new WaitForSeconds(1f);
         success.SetActive(true); 
+        GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
         Time.timeScale = 0;
     }
 

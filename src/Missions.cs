@@ -47,6 +47,7 @@ public class Missions : MonoBehaviour
 		// Stops any typing already running on this component before a new one starts.
 		this.StopAllCoroutines ();
 		missionTextMesh.gameObject.SetActive(true);
+		l=0; missionTextMesh.text="";
 		// false lets the coroutine guard pass. missionOne and missionTwo set it true once the
 		// whole string is typed.
 		isMissionTyping=false;
@@ -57,6 +58,7 @@ public class Missions : MonoBehaviour
 	/// </summary>
 	public void StartMissionMessage(){
 		missionTextMesh.gameObject.SetActive(true);
+		l=0; missionTextMesh.text="";
 		isMissionTyping=false;
 		StartCoroutine(MissionCorutine2(mission2));
 	}
@@ -106,5 +108,6 @@ public class Missions : MonoBehaviour
 		}
 	}
 	void DeActiveUIlable(){
+		missionTextMesh.gameObject.SetActive(false);
 	}
 }

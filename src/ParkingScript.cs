@@ -55,6 +55,7 @@ public class ParkingScript : MonoBehaviour
 				rigidbody.rotation = col.transform.rotation;
 				GetComponent<CarController>().enabled=false;
 				GetComponent<Rotation>().enabled = false;
+				PlayerPrefs.SetInt("ActiveCar",nextCar);
 				GameObject.FindWithTag("MainCamera").GetComponent<SwitchCamera>().SwitchVehicle();
 				col.collider.gameObject.SetActive (false);
 		}

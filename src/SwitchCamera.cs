@@ -17,6 +17,7 @@ public class SwitchCamera : MonoBehaviour
 	private void Start()
 	{
 		this.UIcam = GameObject.FindWithTag("MainCamera");
+		this.ActiveVehicle();
 	}
 
 	private void Update()
@@ -25,6 +26,7 @@ public class SwitchCamera : MonoBehaviour
 
 	public void SwitchVehicle()
 	{
+		this.ActiveVehicle2();
 	}
 
 	private void ActiveVehicle()
