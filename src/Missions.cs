@@ -47,7 +47,8 @@ public class Missions : MonoBehaviour
 		// Stops any typing already running on this component before a new one starts.
 		this.StopAllCoroutines ();
 		missionTextMesh.gameObject.SetActive(true);
-		l=0; missionTextMesh.text="";
+		l=0;
+		missionTextMesh.text="";
 		// false lets the coroutine guard pass. missionOne and missionTwo set it true once the
 		// whole string is typed.
 		isMissionTyping=false;
@@ -58,7 +59,8 @@ public class Missions : MonoBehaviour
 	/// </summary>
 	public void StartMissionMessage(){
 		missionTextMesh.gameObject.SetActive(true);
-		l=0; missionTextMesh.text="";
+		l=0;
+		missionTextMesh.text="";
 		isMissionTyping=false;
 		StartCoroutine(MissionCorutine2(mission2));
 	}

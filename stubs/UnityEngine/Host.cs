@@ -42,9 +42,9 @@ namespace UnityEngine
 			Time.time += Time.deltaTime;
 			Time.timeSinceLevelLoad += Time.deltaTime;
 			Time.realtimeSinceStartup += dt;
+			foreach (MonoBehaviour m in Scripts()) if (Runs(m) && !m.started) { m.started = true; m.Call("Start"); }
 			Physics.Step();
 			if (Input.down[0]) MouseDown();
-			foreach (MonoBehaviour m in Scripts()) if (Runs(m) && !m.started) { m.started = true; m.Call("Start"); }
 			foreach (MonoBehaviour m in Scripts()) if (Runs(m) && m.started) m.Call("Update");
 			foreach (KeyValuePair<float, Action> i in invokes.Where(i => i.Key <= Time.time).ToList()) { invokes.Remove(i); i.Value(); }
 			foreach (Coroutine c in coroutines.ToList())
