@@ -97,6 +97,9 @@ public class AirCraftHandler : MonoBehaviour {
 		frontWheel = GameObject.Find ("WheelFront").GetComponent<SteerableNosewheel>();
 		Text_Time = GameObject.Find ("Text_Time").GetComponent<TextMesh>();
 		GameOverDialog = GameObject.Find ("GameCompleteDialog");
+		gameTimer = GameObject.Find ("Timer").GetComponent<Timer>();
+		MissionStatsDisplayMessage = GameObject.Find ("MissionStatsDisplayMessage").GetComponent<TextMesh>();
+		MissionStatsDisplayMessageOldPosition = MissionStatsDisplayMessage.transform.position;
 		
 		
 		
@@ -169,6 +172,8 @@ public class AirCraftHandler : MonoBehaviour {
 		
 		PauseButton.GetComponent<DialogButton>().TouchDown_Click_Event += PauseButton_OnClick;
 		CameraButton.GetComponent<DialogButton>().TouchDown_Click_Event += CameraButton_OnClick;
+		FlyButton = GameObject.Find ("FlyButton").GetComponent<DialogButton>();
+		FlyButton.TouchDown_Click_Event += FlyButton_OnClick;
 		if(GameConstants.CurrentGameMode != GameMode.FreeMode)
 		{
 			
@@ -229,6 +234,11 @@ public class AirCraftHandler : MonoBehaviour {
 	{
 		if(GameConstants.CurrentGameMode == GameMode.CareerMode)
 		{
+			if(gameTimer.isStarted)
+				CalculateTime();
+			// Time left is mm minutes and ss-seconds seconds, shown as M:SS.
+			int left = Math.Max(0, mm*60 + ss - seconds);
+			Text_Time.text = left/60 + ":" + (left%60).ToString("00");
 			if(mm + (ss-seconds) <=0 )
 			{
 				Debug.Log("Overtime");
@@ -282,6 +292,12 @@ public class AirCraftHandler : MonoBehaviour {
 		transform.root.position = paths[GameConstants.levelNo].position;
 		transform.root.rotation=paths[GameConstants.levelNo].rotation;
 		sensor.ResetAdjustments();
+		// The mission's hurdles show again: a win hides their parent, the sensor each passed one.
+		selectedObjective = levelsArray[GameConstants.levelNo].gameObject;
+		selectedObjective.transform.parent.gameObject.SetActive(true);
+		selectedObjective.SetActive(true);
+		foreach(Transform hurdle in selectedObjective.transform)
+			hurdle.gameObject.SetActive(true);
 	}
 	
 	
@@ -299,6 +315,7 @@ public class AirCraftHandler : MonoBehaviour {
 		
 		// The body stays kinematic until Fly is pressed; ResetAirCraft makes it kinematic again.
 		aircraftScript.rigidbody.isKinematic = false;
+		gameTimer.StartTimer();
 		if(GameConstants.isAdsEnabled)
 		{
 			Debug.Log("hide Banner ....... ");
@@ -441,6 +458,8 @@ public class AirCraftHandler : MonoBehaviour {
 	{
 		mm = 5;
 		ss =0;
+		seconds = 0;
+		gameTimer.reset();
 
 		
 		// Velocity is cleared while the body is still dynamic, before it is made kinematic.
@@ -480,15 +499,18 @@ public class AirCraftHandler : MonoBehaviour {
 		}
 		
 		CalculateGameOverCredentials();
+		MissionStatsDisplayMessage.transform.position = MissionStatsDisplayMessageOldPosition;
+		MissionStatsDisplayMessage.text = message;
+		HideMissionStatMessage(callbackMethodName);
 	}
 	
 	/// <summary>
 	/// iTween calls callbackMethodName on this gameObject after the 1.2 s slide, so it must name a
-	/// method here, such as "MissionComplete".
+	/// method here, such as "MissionComplete". The slide ignores the time scale: time is frozen then.
 	/// </summary>
 	public void HideMissionStatMessage( string callbackMethodName)
 	{
-		iTween.MoveTo(MissionStatsDisplayMessage.gameObject, iTween.Hash("x",-Utils.getMultiObjPosX(8),"time", 1.2f, "delay", 0, "easetype",iTween.EaseType.easeOutBack, "oncomplete", callbackMethodName,"oncompletetarget",transform.gameObject));
+		iTween.MoveTo(MissionStatsDisplayMessage.gameObject, iTween.Hash("x",-Utils.getMultiObjPosX(8),"time", 1.2f, "delay", 0, "easetype",iTween.EaseType.easeOutBack, "oncomplete", callbackMethodName,"oncompletetarget",transform.gameObject,"ignoretimescale",true));
 	}
 	
 	public void MissionComplete( )
@@ -502,8 +524,9 @@ public class AirCraftHandler : MonoBehaviour {
 		}
 		
 		// Counts completions. On reaching 2 it shows the rating prompt and starts counting again
-		// from 0.
-		PlayerPrefs.SetInt("rateus", PlayerPrefs.GetInt("rateus",0) + 1);
+		// from 0. Once -1 ("like it") it stays so.
+		if(PlayerPrefs.GetInt("rateus",0) != -1)
+			PlayerPrefs.SetInt("rateus", PlayerPrefs.GetInt("rateus",0) + 1);
 		if(PlayerPrefs.GetInt("rateus",0) == 2 && PlayerPrefs.GetInt("rateus",0) != -1)
 		{
 			// The result buttons are disabled so they can't be pressed under the rating prompt.
@@ -587,6 +610,9 @@ public class AirCraftHandler : MonoBehaviour {
 
 	public void CalculateGameOverCredentials()
 	{
+		Text_Coins.text = currentCoins.ToString();
+		Text_TotalCoins.text = GameConstants.totalCoins.ToString();
+		Over_Text_Time.text = seconds/60 + ":" + (seconds%60).ToString("00");
 	}
 	
 	#region Rating Button Listener Methods
@@ -660,6 +686,7 @@ public class AirCraftHandler : MonoBehaviour {
 		Time.timeScale =1;
 
 		GameConstants.Reset ();
+		GameConstants.totalCoins = PlayerPrefs.GetInt ("totalcoins");
 		gameTimer.reset ();
 		GameObject.FindWithTag("hudcamera").GetComponent<TimeController>().buttonPaused.SetActive(true);
 
@@ -689,6 +716,7 @@ public class AirCraftHandler : MonoBehaviour {
 		GameObject.FindWithTag("hudcamera").GetComponent<TimeController>().buttonPaused.SetActive(true);
 		Time.timeScale =1;
 		GameConstants.Reset();
+		GameConstants.totalCoins = PlayerPrefs.GetInt ("totalcoins");
 		GameObject.Find ("Sensor").GetComponent<Sensor>().Reset();
 		PauseButton.SetActive(true);
 		ScrollerBg.SetActive (true);

@@ -29,6 +29,11 @@ public class Sensor : MonoBehaviour {
 
   public void Reset ()
   {
+    isEnter = isLeft = isTakeOff = isTakeOffOnce = failed = false;
+    isLanded = true;
+    count = 0;
+    landingCount = takeoffCount = 0;
+    resetTimer.Stop ();
   }
 
   void Update ()
