@@ -48,10 +48,7 @@ public static partial class Scenes
 		body.prefab_detonator = Obj("Explosion");
 		EngineHost.MakePrefab(body.prefab_detonator);
 		Obj("WheelFront", 0, 0, 0, Obj("Gear", 0, 0, 0, plane)).Add<SteerableNosewheel>();
-		// The box sits above the sensor: the stand-in's raycast down would hit a box it starts in.
-		GameObject sensor = Obj("Sensor", 0, 0, 0, plane).Box(1, 1, 1, true);
-		sensor.GetComponent<BoxCollider>().center = new Vector3(0, 1, 0);
-		sensor.Add<Sensor>();
+		Obj("Sensor", 0, 0, 0, plane).Box(1, 1, 1, true).Add<Sensor>();
 		plane.transform.position = new Vector3(0, 0.5f, -50);
 		a.RingpassAudioClip = new AudioClip { name = "ring" };
 

@@ -73,7 +73,7 @@ public class PlaneTests : Play
 		Game(2);
 		Assert.Contains("FLight Take Off", Run("click FlyButton", "move Plane 0 9 0", "wait 2.1"));
 		Assert.Contains("Landing on Ship But Failed", Run("move Plane 100 0.5 0", "wait 2.1"));
-		Run("move Plane 0 9 0", "wait 2.1", "move Plane 0 12 10", "move Plane 0 9 10");
+		Run("move Plane 0 9 0", "wait 2.1", "move Plane 0 13 10", "move Plane 0 9 10");
 		Assert.True(Gate(3, 1));
 		Run("move Plane 0 9 0", "wait 2.6", "move Plane 0 9 10", "move Plane 0 9 20", "move Plane 0 0.5 0", "wait 1.9");
 		Assert.False(Gate(3, 2));

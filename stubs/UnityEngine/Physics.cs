@@ -37,11 +37,13 @@ namespace UnityEngine
 			return a0.x < b1.x && b0.x < a1.x && a0.y < b1.y && b0.y < a1.y && a0.z < b1.z && b0.z < a1.z;
 		}
 
-		// Distance along the ray to the box, or -1 when the ray misses it.
+		// Distance along the ray to the box, or -1 when the ray misses it or starts inside it, as in Unity.
 		internal float Hit(Ray ray)
 		{
 			Vector3 min, max;
 			Bounds(out min, out max);
+			Vector3 o0 = ray.origin;
+			if (o0.x > min.x && o0.x < max.x && o0.y > min.y && o0.y < max.y && o0.z > min.z && o0.z < max.z) return -1f;
 			float near = 0f, far = float.MaxValue;
 			float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
 			float[] lo = { min.x, min.y, min.z }, hi = { max.x, max.y, max.z };
