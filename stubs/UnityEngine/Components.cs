@@ -31,7 +31,7 @@ namespace UnityEngine
 
 	public class AudioListener : Behaviour { }
 
-	public enum AudioRolloffMode { Logarithmic = 0, Linear = 1, Custom = 2 }
+	public enum AudioRolloffMode { Linear = 1 }
 
 	public class AudioSource : Behaviour
 	{

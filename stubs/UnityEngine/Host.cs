@@ -122,7 +122,6 @@ namespace UnityEngine
 		public const float FrameLength = 1f / 30f;
 
 		public static void Register(string sceneName, Action build) { Engine.buildList.Add(new KeyValuePair<string, Action>(sceneName, build)); }
-		public static IEnumerable<string> BuildList { get { return Engine.buildList.Select(s => s.Key); } }
 
 		// Back to a fresh start: no scene, clocks at zero, no input, the default platform and screen.
 		public static void Reset()
@@ -193,7 +192,6 @@ namespace UnityEngine
 		public static RuntimePlatform Platform { get { return Application.platform; } set { Application.platform = value; } }
 		public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 		public static bool QuitRequested { get { return Engine.quit; } }
-		public static bool Building { get { return Engine.building; } }
 
 		// Every object of the scene, inactive ones too, in the order they were made.
 		public static IEnumerable<GameObject> Objects { get { return Engine.objects.ToList(); } }

@@ -80,8 +80,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public float distance;
-		public Vector3 point;
 		public Transform transform { get { return collider.transform; } }
 	}
 
@@ -99,7 +97,7 @@ namespace UnityEngine
 			foreach (Collider c in Live())
 			{
 				float d = c.Hit(ray);
-				if (d >= 0 && d <= distance && d < best) { best = d; hit = new RaycastHit { collider = c, distance = d, point = origin + ray.direction * d }; }
+				if (d >= 0 && d <= distance && d < best) { best = d; hit = new RaycastHit { collider = c }; }
 			}
 			return hit.collider != null;
 		}
