@@ -98,13 +98,7 @@ namespace UnityEngine
 
 		internal static void Load(int index)
 		{
-			pendingLoad = -1;
-			foreach (GameObject g in objects.Where(g => g.transform.parent == null).ToList()) DestroyNow(g);
-			objects.Clear();
-			coroutines.Clear();
-			invokes.Clear();
-			destroyQueue.Clear();
-			Physics.Clear();
+			Unload();
 			Application.loadedLevel = index;
 			Application.loadedLevelName = buildList[index].Key;
 			Time.timeSinceLevelLoad = 0;
@@ -112,6 +106,18 @@ namespace UnityEngine
 			try { buildList[index].Value(); }
 			finally { building = false; }
 			foreach (GameObject g in objects.Where(g => g.transform.parent == null).ToList()) g.Activate();
+		}
+
+		// Destroys the scene's objects and drops what was pending on them.
+		internal static void Unload()
+		{
+			pendingLoad = -1;
+			foreach (GameObject g in objects.Where(g => g.transform.parent == null).ToList()) DestroyNow(g);
+			objects.Clear();
+			coroutines.Clear();
+			invokes.Clear();
+			destroyQueue.Clear();
+			Physics.Clear();
 		}
 	}
 
@@ -126,13 +132,8 @@ namespace UnityEngine
 		// Back to a fresh start: no scene, clocks at zero, no input, the default platform and screen.
 		public static void Reset()
 		{
-			foreach (GameObject g in Engine.objects.ToList()) Engine.DestroyNow(g);
-			Engine.pendingLoad = -1;
+			Engine.Unload();
 			Engine.quit = false;
-			Engine.coroutines.Clear();
-			Engine.invokes.Clear();
-			Engine.destroyQueue.Clear();
-			Physics.Clear();
 			Time.timeScale = 1f;
 			Time.time = Time.timeSinceLevelLoad = Time.realtimeSinceStartup = 0f;
 			Input.held[0] = Input.down[0] = Input.up[0] = false;
