@@ -573,6 +573,9 @@ public class AirCraftHandler : MonoBehaviour {
 
 		
 		ResetAirCraft();
+		GameOverDialog.transform.FindChild("Over_NextButton").gameObject.SetActive(false);
+		GameOverDialog.SetActive(true);
+		Text_Over_Caption.text = "Level Failed";
 		Time.timeScale =0;
 	}
 	
@@ -721,6 +724,7 @@ public class AirCraftHandler : MonoBehaviour {
 		PauseButton.SetActive(true);
 		ScrollerBg.SetActive (true);
 		GamePauseDialog.SetActive(false);
+		GameOverDialog.SetActive(false);
 		
 		currentCoins =0;
 		
@@ -733,6 +737,7 @@ public class AirCraftHandler : MonoBehaviour {
 		{
 			ResetAirCraft();
 			HideControls(false);
+			FlyButton.gameObject.SetActive(true);
 			MoveToNextLevel();
 		}
 		else

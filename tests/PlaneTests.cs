@@ -63,7 +63,13 @@ public class PlaneTests : Play
 		Assert.Equal("Level Failed", Text("MissionStatsDisplayMessage"));
 		Assert.Contains("Mission Failed", Run("wait 1.3"));
 		Assert.Equal(new Vector3(0, 0.5f, -50), Plane);
+		Assert.True(Active("GameCompleteDialog"));
+		Assert.False(Active("Over_NextButton"));
+		Assert.Equal("Level Failed", Text("Text_Caption"));
+		Run("click Over_RestartButton", "wait 0.1");
 		Assert.False(Active("GameCompleteDialog"));
+		Assert.True(Active("FlyButton"));
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	// Mission 3 asks for hurdles 2 and 2 in order, then a landing on the runway.
@@ -111,6 +117,7 @@ public class PlaneTests : Play
 		Assert.False(Gate(2, 1));
 		Run("click PauseButton", "click Pause_RestartButton");
 		Assert.True(Gate(2, 1));
+		Assert.True(Active("FlyButton"));
 		Assert.False(Find("Sensor").GetComponent<Sensor>().isTakeOffOnce);
 		Assert.Equal(new Vector3(1, 0.5f, -50), Plane);
 		Assert.Equal(15, GameConstants.totalCoins);
