@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 
 // The Unity player's part: registers the build list, loads the first scene and runs typed commands.
 public static class Program
@@ -9,5 +10,7 @@ public static class Program
 		string line;
 		while (!Shell.Quit && (line = Console.ReadLine()) != null)
 			Shell.Execute(line);
+		// As the Unity player does when the application quits.
+		PlayerPrefs.Save();
 	}
 }

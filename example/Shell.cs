@@ -38,9 +38,12 @@ public static class Shell
 		{
 			case "load": if (!EngineHost.Load(a[1])) Console.WriteLine("no scene " + a[1]); break;
 			case "wait": EngineHost.Run(F(a[1])); break;
-			case "click": if ((g = Named(a[1], true)) != null) Click(g, null); break;
-			case "clickat": Click(null, new Vector2(F(a[1]), F(a[2]))); break;
-			case "drag": if ((g = Named(a[1], true)) != null) Click(g, new Vector2(F(a[2]), F(a[3]))); break;
+			case "click": if ((g = Named(a[1], true)) != null) Click(g, null, null); break;
+			case "clickat": Click(null, new Vector2(F(a[1]), F(a[2])), null); break;
+			case "drag":
+				if (a.Length > 4) Click(null, new Vector2(F(a[1]), F(a[2])), new Vector2(F(a[3]), F(a[4])));
+				else if ((g = Named(a[1], true)) != null) Click(g, null, new Vector2(F(a[2]), F(a[3])));
+				break;
 			case "key":
 				KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), a[1]);
 				EngineHost.KeyDown(key);
@@ -92,10 +95,10 @@ public static class Shell
 	}
 
 	// Presses on the object (through the first enabled camera whose ray there hits it) or at the
-	// point, drags to the point when both are given, and releases.
-	static void Click(GameObject g, Vector2? to)
+	// point, drags to the second point when one is given, and releases.
+	static void Click(GameObject g, Vector2? from, Vector2? to)
 	{
-		Vector2 at = to ?? new Vector2();
+		Vector2 at = from ?? new Vector2();
 		if (g != null)
 		{
 			Camera cam = EngineHost.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>())
@@ -105,7 +108,7 @@ public static class Shell
 		}
 		EngineHost.Press(at);
 		EngineHost.Frame();
-		if (g != null && to.HasValue)
+		if (to.HasValue)
 			for (int i = 1; i <= 5; i++)
 			{
 				EngineHost.Move(Vector3.Lerp(at, to.Value, i / 5f));

@@ -106,6 +106,8 @@ public class CargoTests : Play
 		Assert.Contains("turned 120.0", Run("gui"));
 		Run("clickat 100 100", "wait 0.5");
 		Assert.Equal(0f, truck.steer);
+		Run("drag 120 300 40 228");
+		Assert.Equal(-2.267f, truck.steer, 0.001f);
 		Assert.DoesNotContain("steering", Run("click pause", "gui"));
 	}
 
