@@ -49,6 +49,8 @@ public static partial class Scenes
 		EngineHost.MakePrefab(body.prefab_detonator);
 		Obj("WheelFront", 0, 0, 0, Obj("Gear", 0, 0, 0, plane)).Add<SteerableNosewheel>();
 		Obj("Sensor", 0, 0, 0, plane).Box(1, 1, 1, true).Add<Sensor>();
+		// Scores the hurdles it touches when the Sensor's isSensorModeEnabled is off; wider than the Sensor.
+		Obj("MultiSensor", 0, 0, 0, plane).Box(4, 1, 1, true).Add<MultiSensor>();
 		plane.transform.position = new Vector3(0, 0.5f, -50);
 		a.RingpassAudioClip = new AudioClip { name = "ring" };
 
@@ -65,7 +67,9 @@ public static partial class Scenes
 			{
 				GameObject gate = Obj("Gate" + (j + 1), 0, 10, 10 * (j + 1), mission);
 				Obj("Ring", 0, 10, 10 * (j + 1), gate, "Hurdle").Box(4, 4, 1).Add<Hurdle>().tag = int.Parse(values[j]);
-				Obj("Frame", 0, 13, 10 * (j + 1), gate, "Hurdle").Add<MeshCollider>().size = new Vector3(4, 2, 1);
+				GameObject frame = Obj("Frame", 0, 13, 10 * (j + 1), gate, "Hurdle");
+				frame.Add<MeshCollider>().size = new Vector3(4, 2, 1);
+				frame.Add<Hurdle>().tag = int.Parse(values[j]);
 			}
 		}
 		Obj("Runway", 0, -0.5f, 0, null, "Runway").Box(40, 1, 200);

@@ -72,6 +72,22 @@ public class PlaneTests : Play
 		Assert.Equal(1, Time.timeScale);
 	}
 
+	// With the Sensor's mode off, MultiSensor's wider box scores a ring alone, unless crashed.
+	[Fact]
+	public void MultiSensorScoresTheRingItTouchesUnlessCrashed()
+	{
+		GameConstants.CurrentGameMode = GameMode.CareerMode;
+		Start("Game");
+		Find("Sensor").GetComponent<Sensor>().isSensorModeEnabled = false;
+		Run("wait 0.1", "click FlyButton", "move Plane 30 4 0", "move Plane 3 9 10");
+		Assert.True(Find("Ring").activeSelf);
+		Assert.Equal("Crashed", Text("MissionStatsDisplayMessage"));
+		Run("wait 1.3", "click Over_RestartButton", "wait 0.1", "click FlyButton", "move Plane 3 9 10");
+		Assert.Equal("Level Completed", Text("MissionStatsDisplayMessage"));
+		Assert.False(Find("Ring").activeSelf);
+		Assert.True(Gate(1, 1));
+	}
+
 	// Mission 3 asks for hurdles 2 and 2 in order, then a landing on the runway.
 	[Fact]
 	public void TakeOffLandingsAndFramesInMissionThree()
