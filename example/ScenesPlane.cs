@@ -65,11 +65,12 @@ public static partial class Scenes
 			string[] values = PlaneMissions[i].Split(',');
 			for (int j = 0; j < values.Length; j++)
 			{
+				int value = int.Parse(values[j]);
 				GameObject gate = Obj("Gate" + (j + 1), 0, 10, 10 * (j + 1), mission);
-				Obj("Ring", 0, 10, 10 * (j + 1), gate, "Hurdle").Box(4, 4, 1).Add<Hurdle>().tag = int.Parse(values[j]);
+				Obj("Ring", 0, 10, 10 * (j + 1), gate, "Hurdle").Box(4, 4, 1).Add<Hurdle>().tag = value;
 				GameObject frame = Obj("Frame", 0, 13, 10 * (j + 1), gate, "Hurdle");
 				frame.Add<MeshCollider>().size = new Vector3(4, 2, 1);
-				frame.Add<Hurdle>().tag = int.Parse(values[j]);
+				frame.Add<Hurdle>().tag = value;
 			}
 		}
 		Obj("Runway", 0, -0.5f, 0, null, "Runway").Box(40, 1, 200);

@@ -76,7 +76,6 @@ public class PlaneTests : Play
 	[Fact]
 	public void MultiSensorScoresTheRingItTouchesUnlessCrashed()
 	{
-		GameConstants.CurrentGameMode = GameMode.CareerMode;
 		Start("Game");
 		Find("Sensor").GetComponent<Sensor>().isSensorModeEnabled = false;
 		Run("wait 0.1", "click FlyButton", "move Plane 30 4 0", "move Plane 3 9 10");
