@@ -25,7 +25,7 @@ public class GameTimer : MonoBehaviour
 
 	private Rect timebar_rect ;
 
-	public GameTimer()
+	void Awake ()
 	{
 		//create textures
 		this.texture_gameplay_timebar_clock = (Texture2D)Resources.Load ("GamePlay/timebar_clock", typeof(Texture2D));
