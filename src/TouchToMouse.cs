@@ -7,8 +7,8 @@ public class TouchToMouse : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		foreach (Touch touch in Input.touches) {		
+			Ray ray = Camera.main.ScreenPointToRay(touch.position);
 			RaycastHit hit;		
 			if (Physics.Raycast(ray, out hit)) {
 				if(touch.phase == TouchPhase.Began)

@@ -155,6 +155,10 @@ public class OtherTests : Play
 		Assert.EndsWith("line (1.00, -3.00, 0.00) -> (2.00, -3.00, 0.00)\nline (2.00, -3.00, 0.00) -> (3.00, -3.00, 0.00)\n", shown);
 		Assert.Single(Regex.Matches(Run("click TouchButton"), "pressed"));
 		Assert.Equal(2, Regex.Matches(Run("platform Android", "click TouchButton"), "pressed").Count);
+		// Two fingers land at once, the first on the button: the pointer is at the second.
+		EngineHost.Press(Camera.main.WorldToScreenPoint(Find("TouchButton").transform.position));
+		EngineHost.Press(new Vector2(10, 10));
+		Assert.Single(Regex.Matches(Run("wait 0.03"), "pressed"));
 		Vehicle vehicle = Find("Vehicle").GetComponent<Vehicle>();
 		Assert.Equal(new[] { false, false, false, false, true }, Enumerable.Range(0, 5).Select(i => vehicle.DoDamage()));
 	}
