@@ -52,6 +52,8 @@ public class GameDialogs : MonoBehaviour
 			{
 				Dia_Paused(true);
 				MoPubAds.showBanner();
+				TimeController.isGamePaused=true;
+				Time.timeScale=0;
 			}
 		}
 	}

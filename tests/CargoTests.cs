@@ -44,6 +44,10 @@ public class CargoTests : Play
 		Run("call HudCamera Btn_Resume", "wait 1");
 		Assert.Equal("496/500", time.text);
 		Assert.False(On("paused"));
+		Run("platform Android", "key Escape", "wait 3");
+		Assert.Equal("496/500", time.text);
+		Assert.True(On("paused"));
+		Assert.Equal(0f, Time.timeScale);
 	}
 
 	[Theory]
