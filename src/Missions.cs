@@ -58,6 +58,7 @@ public class Missions : MonoBehaviour
 	/// Types mission2 at a fixed 0.1 s per character and waits 5 s instead of 2 after finishing.
 	/// </summary>
 	public void StartMissionMessage(){
+		this.StopAllCoroutines ();
 		missionTextMesh.gameObject.SetActive(true);
 		l=0;
 		missionTextMesh.text="";

@@ -27,6 +27,9 @@ public class CargoTests : Play
 		Assert.False(On("mission"));
 		Assert.True(On("pause") && On("time") && On("gearpad") && On("breakpad") && On("racepad"));
 		Assert.True(Find("truck").GetComponent<Rotation>().enabled);
+		// Started while the briefing types, the second message takes its place.
+		Run("load Level1", "wait 1", "call Missions StartMissionMessage", "wait 1");
+		Assert.StartsWith("Criminal", Find("MissionText").GetComponent<TextMesh>().text);
 	}
 
 	[Fact]
