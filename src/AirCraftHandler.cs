@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
@@ -38,6 +39,7 @@ public class AirCraftHandler : MonoBehaviour {
 
 	public Transform[] levelsArray;
 	int missionIndex;
+	List<int> matchedEntries = new List<int>();
 	int currentCoins;
 	AudioSource RingpassAudioSource;
 	public AudioClip RingpassAudioClip;
@@ -179,7 +181,7 @@ public class AirCraftHandler : MonoBehaviour {
 			
 			
 			// Each row is one mission's hurdle sequence, finished when every entry is matched.
-			// Positive values must be hit in this order; negative values match any entry of equal
+			// Positive values must be hit in this order; negative values match any unmatched entry of equal
 			// value. For example, mission 2 {2,2,5} means hit 2, then 2, then 5, earning 15+15+20
 			// = 50 coins.
 			missionArray=new MissionLevels[12];
@@ -310,6 +312,7 @@ public class AirCraftHandler : MonoBehaviour {
 	{
 		sender.SetActive(false);
 		missionIndex=0;
+		matchedEntries.Clear();
 		HideControls(true);
 		FlyButton.gameObject.SetActive(false);
 		
@@ -344,9 +347,10 @@ public class AirCraftHandler : MonoBehaviour {
 					bool flag=false;
 					for(int i=0;i<missionArray[GameConstants.levelNo].levelValues.Length;i++)
 					{
-						if(missionArray[GameConstants.levelNo].levelValues[i]==hurdleIndex)
+						if(missionArray[GameConstants.levelNo].levelValues[i]==hurdleIndex && !matchedEntries.Contains(i))
 						{
 							flag =true;
+							matchedEntries.Add(i);
 							missionIndex++;
 							CalculateScore(hurdleIndex);
 							break;
@@ -487,6 +491,7 @@ public class AirCraftHandler : MonoBehaviour {
 
 		frontWheel.steerInputValue = 0;
 		missionIndex = 0;
+		matchedEntries.Clear();
 		
 	}
 	

@@ -114,6 +114,19 @@ public class PlaneTests : Play
 		Assert.Equal("65", Text("Over_Text_Coins"));
 	}
 
+	// With the MultiSensor a gate's ring and frame both score: a negative value counts once a listed entry.
+	[Fact]
+	public void NegativeHurdleCountsNoMoreOftenThanItsMissionListsIt()
+	{
+		GameConstants.levelNo = 6;
+		Start("Game");
+		Find("Sensor").GetComponent<Sensor>().isSensorModeEnabled = false;
+		Run("wait 0.1", "click FlyButton", "move Plane 3.5 9 0", "wait 2.1", "move Plane 3.5 9 10", "move Plane 3.5 13 10",
+			"move Plane 3.5 9 20", "move Plane 3.5 9 30", "move Plane 3.5 0.5 0", "wait 2.1", "wait 1.3");
+		Assert.True(Active("GameCompleteDialog"));
+		Assert.Equal("65", Text("Over_Text_Coins"));
+	}
+
 	[Fact]
 	public void PauseResumeNextRestartAndMenu()
 	{
