@@ -399,7 +399,8 @@ public class AirCraftHandler : MonoBehaviour {
 						GameConstants.totalCoins += currentCoins;
 						GameConstants.isGameOver = true;
 						
-						PlayerPrefs.SetInt("unlockedlevels",GameConstants.levelNo+1);
+						if(PlayerPrefs.GetInt("unlockedlevels") < GameConstants.levelNo+1)
+							PlayerPrefs.SetInt("unlockedlevels",GameConstants.levelNo+1);
 						PlayerPrefs.SetInt("totalcoins",GameConstants.totalCoins);
 						PlayerPrefs.Save();
 						

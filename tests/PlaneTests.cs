@@ -36,6 +36,11 @@ public class PlaneTests : Play
 		Assert.Equal(15, PlayerPrefs.GetInt("totalcoins"));
 		Assert.Equal(1, PlayerPrefs.GetInt("unlockedlevels"));
 		Assert.Equal(6, PlayerPrefs.GetInt("LevelOpen"));
+		// Replaying it after a later mission keeps the later one unlocked.
+		PlayerPrefs.SetInt("unlockedlevels", 3);
+		Run("click Over_RestartButton", "wait 0.1", "click FlyButton", "move Plane 0 9 10");
+		Assert.Equal("Level Completed", Text("MissionStatsDisplayMessage"));
+		Assert.Equal(3, PlayerPrefs.GetInt("unlockedlevels"));
 	}
 
 	[Fact]
