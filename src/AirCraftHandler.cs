@@ -328,9 +328,9 @@ public class AirCraftHandler : MonoBehaviour {
 
 
 	/// <summary>
-	/// Ignored once the game is over. A wrong positive hurdle fails the mission, except 5, 6 and 7,
-	/// which only log. A correct one advances missionIndex, and the final one banks coins and
-	/// saves.
+	/// Ignored once the game is over. A wrong positive hurdle fails the mission, as a landing (5)
+	/// out of order does; 6 and 7 only log. A correct one advances missionIndex, and the final one
+	/// banks coins and saves.
 	/// </summary>
 	public void CheckMissionStat(int hurdleIndex)
 	{
@@ -372,6 +372,7 @@ public class AirCraftHandler : MonoBehaviour {
 						{
 							Debug.Log("Landing Completed But Failed ");
 							Time.timeScale = 0;
+							ShowMissionStatMessage("Level Failed","MissionFailed");
 						}
 						else if(hurdleIndex == 6)
 						{

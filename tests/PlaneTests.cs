@@ -75,6 +75,11 @@ public class PlaneTests : Play
 		Assert.False(Active("GameCompleteDialog"));
 		Assert.True(Active("FlyButton"));
 		Assert.Equal(1, Time.timeScale);
+		// A landing before the mission's hurdles fails it too.
+		Run("click FlyButton", "move Plane 0 9 0", "wait 2.1", "move Plane 0 0.5 0", "wait 2.1");
+		Assert.Equal("Level Failed", Text("MissionStatsDisplayMessage"));
+		Run("wait 1.3");
+		Assert.True(Active("GameCompleteDialog"));
 	}
 
 	// With the Sensor's mode off, MultiSensor's wider box scores a ring alone, unless crashed.
