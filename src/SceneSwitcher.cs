@@ -17,6 +17,7 @@ public class SceneSwitcher : MonoBehaviour
 		this.MainMenuScene.SetActive(false);
 		this.LevelSelectionScene.SetActive(false);
 		this.ModeSelectionScene.SetActive(false);
+		this.WeaponSelectionScene.SetActive(false);
 		this.MainMenuScene.SetActive(true);
 	}
 
