@@ -208,6 +208,8 @@ public class MainMenuScript : MonoBehaviour
 		
 		AndroidJavaClass exitClass = new AndroidJavaClass ("com.fenrevel.emailcompose.EmailActivity");
 		AndroidJavaObject exitClassObject = exitClass.CallStatic<AndroidJavaObject> ("instance");
+		exitClassObject.Dispose ();
+		exitClass.Dispose ();
 		
 	}
 			

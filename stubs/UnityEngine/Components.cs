@@ -161,6 +161,7 @@ namespace UnityEngine
 		protected readonly string className;
 		public AndroidJavaObject(string className) { this.className = className; }
 		public void Call(string methodName, params object[] args) { Debug.Log("Java " + className + "." + methodName + "(" + string.Join(", ", args) + ")"); }
+		public void Dispose() { }
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject
