@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// The train, the excavator and the showcase of template parts (jobs O1 to O7).
+// The train, the excavator and the showcase of template parts.
 public static partial class Scenes
 {
 	static void Train()
