@@ -31,7 +31,7 @@ public class TimeController : MonoBehaviour
 
 	private void Start()
 	{
-		this.timeToCompleteLevel = (float)this.timeToCompleteLevels[Application.loadedLevel];
+		this.timeToCompleteLevel = this.timeToCompleteLevels[Application.loadedLevel];
 		this.checkIt = false;
 		TimeController.isTimeOver = false;
 		TimeController.isGamePaused = false;
@@ -57,12 +57,7 @@ public class TimeController : MonoBehaviour
 			TimeController.isTimeOver = true;
 			Time.timeScale = 0f;
 		}
-		this.timeTM.text = string.Concat(new object[]
-		{
-			((int)this.timeToCompleteLevel).ToString(),
-			"/",
-			this.timeToCompleteLevels[Application.loadedLevel].ToString()
-		});
+		this.timeTM.text = (int)this.timeToCompleteLevel + "/" + this.timeToCompleteLevels[Application.loadedLevel];
 	}
 
 	private IEnumerator Delay(float t)

@@ -24,7 +24,7 @@ public class Timer : MonoBehaviour
 		this.start_paused_seconds = 0.0;
 		this.paused_seconds = 0.0;
 		this.isPaused = false;
-		this.start = (double)Time.timeSinceLevelLoad;
+		this.start = Time.timeSinceLevelLoad;
 		this.startTime = 0.0;
 	}
 
@@ -43,21 +43,21 @@ public class Timer : MonoBehaviour
 		}
 		this.reset();
 		this.startTime = 0.0;
-		this.start = (double)Time.timeSinceLevelLoad;
+		this.start = Time.timeSinceLevelLoad;
 		this.isStarted = true;
 		this.isPaused = false;
 	}
 
 	public void pause()
 	{
-		this.start_paused_seconds = (double)Time.timeSinceLevelLoad;
+		this.start_paused_seconds = Time.timeSinceLevelLoad;
 		this.isPaused = true;
 	}
 
 	public void resume()
 	{
 		this.isPaused = false;
-		this.paused_seconds += (double)Time.timeSinceLevelLoad - this.start_paused_seconds;
+		this.paused_seconds += Time.timeSinceLevelLoad - this.start_paused_seconds;
 	}
 
 	public void SetTimeDuration(float t)
@@ -67,8 +67,8 @@ public class Timer : MonoBehaviour
 
 	public void Increment(float t)
 	{
-		this.start += (double)t;
-		if (this.start > (double)Time.timeSinceLevelLoad)
+		this.start += t;
+		if (this.start > Time.timeSinceLevelLoad)
 		{
 			this.reset();
 		}
@@ -76,7 +76,7 @@ public class Timer : MonoBehaviour
 
 	public void Decrement(float t)
 	{
-		this.start -= (double)t;
+		this.start -= t;
 		if (this.start < 0.0)
 		{
 			this.reset();
@@ -87,7 +87,7 @@ public class Timer : MonoBehaviour
 	{
 		if (!this.isPaused && this.isStarted)
 		{
-			this.seconds = (double)Time.timeSinceLevelLoad - this.start - this.paused_seconds;
+			this.seconds = Time.timeSinceLevelLoad - this.start - this.paused_seconds;
 			return (int)this.seconds;
 		}
 		return (int)this.seconds;
@@ -97,7 +97,7 @@ public class Timer : MonoBehaviour
 	{
 		if (!this.isPaused && this.isStarted)
 		{
-			this.seconds = (double)Time.timeSinceLevelLoad - this.start - this.paused_seconds;
+			this.seconds = Time.timeSinceLevelLoad - this.start - this.paused_seconds;
 			return (float)this.seconds;
 		}
 		return (float)this.seconds;
@@ -107,8 +107,8 @@ public class Timer : MonoBehaviour
 	{
 		if (!this.isPaused && this.isStarted)
 		{
-			this.seconds = (double)Time.timeSinceLevelLoad - this.start - this.paused_seconds;
-			if (this.seconds - this.startTime >= (double)this.timeDelay)
+			this.seconds = Time.timeSinceLevelLoad - this.start - this.paused_seconds;
+			if (this.seconds - this.startTime >= this.timeDelay)
 			{
 				this.startTime = this.seconds;
 				return true;
