@@ -54,8 +54,8 @@ public class Rotation : MonoBehaviour
 		this.stx = Utils.getX(30f);
 		this.flag = false;
 		this.carScript = (CarController)base.transform.GetComponent("CarController");
-		this.steeringRect = new Rect(this.stx, this.sty, Utils.getX((float)this.texture_steering.width + 100f), Utils.getX((float)this.texture_steering.height + 100f));
-		this.steeringRect2 = new Rect(0f, this.sty - 30f, Utils.getX((float)this.texture_steering.width + 60f), Utils.getY((float)this.texture_steering.height + 140f));
+		this.steeringRect = new Rect(this.stx, this.sty, Utils.getX(this.texture_steering.width + 100f), Utils.getX(this.texture_steering.height + 100f));
+		this.steeringRect2 = new Rect(0f, this.sty - 30f, Utils.getX(this.texture_steering.width + 60f), Utils.getY(this.texture_steering.height + 140f));
 		this.Platform = (int)Application.platform;
 	}
 
@@ -63,8 +63,7 @@ public class Rotation : MonoBehaviour
 	{
 		if (!this.isPaused)
 		{
-			int touchCount = Input.touchCount;
-			if (this.Platform == 0 || this.Platform == 7)
+			if (this.Platform == (int)RuntimePlatform.OSXEditor || this.Platform == (int)RuntimePlatform.WindowsEditor)
 			{
 				if (Input.GetAxis("Horizontal") > 0f)
 				{
@@ -96,7 +95,7 @@ public class Rotation : MonoBehaviour
 			}
 			else
 			{
-				if (touchCount == 0)
+				if (Input.touchCount == 0)
 				{
 					this.OnUp();
 				}
@@ -153,7 +152,7 @@ public class Rotation : MonoBehaviour
 
 	private bool isInBounds(Vector2 position)
 	{
-		Vector2 point = new Vector2(position.x, (float)Screen.height - position.y);
+		Vector2 point = new Vector2(position.x, Screen.height - position.y);
 		return this.steeringRect2.Contains(point);
 	}
 
@@ -161,12 +160,12 @@ public class Rotation : MonoBehaviour
 	{
 		this.isMouseUp = false;
 		this.p1 = touch;
-		this.angle1 = this.GetAngleOfLineBetweenTwoPoints(new Vector2(this.stx + this.steeringRect.width / 2f, (float)Screen.height - this.sty - this.steeringRect.height / 2f), this.p1);
+		this.angle1 = this.GetAngleOfLineBetweenTwoPoints(new Vector2(this.stx + this.steeringRect.width / 2f, Screen.height - this.sty - this.steeringRect.height / 2f), this.p1);
 	}
 
 	private void OnDrag(Vector2 touch)
 	{
-		this.angle2 = this.GetAngleOfLineBetweenTwoPoints(new Vector2(this.stx + this.steeringRect.width / 2f, (float)Screen.height - this.sty - this.steeringRect.height / 2f), this.p1);
+		this.angle2 = this.GetAngleOfLineBetweenTwoPoints(new Vector2(this.stx + this.steeringRect.width / 2f, Screen.height - this.sty - this.steeringRect.height / 2f), this.p1);
 		if (this.total > 270f)
 		{
 			this.total = 270f;
@@ -175,18 +174,18 @@ public class Rotation : MonoBehaviour
 		{
 			this.total = -270f;
 		}
-		int num = (int)this.angle1;
-		int num2 = (int)this.angle2;
-		if (num != num2)
+		int wholeAngle1 = (int)this.angle1;
+		int wholeAngle2 = (int)this.angle2;
+		if (wholeAngle1 != wholeAngle2)
 		{
-			if (num < 0 && num2 < 0)
+			if (wholeAngle1 < 0 && wholeAngle2 < 0)
 			{
-				this.total += (float)Mathf.Abs(num2) - (float)Mathf.Abs(num);
+				this.total += Mathf.Abs(wholeAngle2) - Mathf.Abs(wholeAngle1);
 				this.carScript.steer = this.total / this.carScript.divider;
 			}
-			if (num > 0 && num2 > 0)
+			if (wholeAngle1 > 0 && wholeAngle2 > 0)
 			{
-				this.total += (float)Mathf.Abs(num) - (float)Mathf.Abs(num2);
+				this.total += Mathf.Abs(wholeAngle1) - Mathf.Abs(wholeAngle2);
 				this.carScript.steer = this.total / this.carScript.divider;
 			}
 			if (this.total >= this.prevtotal)
@@ -211,9 +210,9 @@ public class Rotation : MonoBehaviour
 
 	private float GetAngleOfLineBetweenTwoPoints(Vector2 p1, Vector2 p2)
 	{
-		float num = p2.x - p1.x;
-		float num2 = p2.y - p1.y;
-		return Mathf.Atan2(num2, num) * 57.29578f;
+		float deltaX = p2.x - p1.x;
+		float deltaY = p2.y - p1.y;
+		return Mathf.Atan2(deltaY, deltaX) * Mathf.Rad2Deg;
 	}
 
 	private void OnGUI()
