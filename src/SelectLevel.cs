@@ -18,8 +18,6 @@ public class SelectLevel : MonoBehaviour
 
 	public Dictionary<int, bool> levelsDictionary = new Dictionary<int, bool>();
 
-	private static Dictionary<string, int> ds;
-
 	private void Start()
 	{
 		if (PlayerPrefs.HasKey("levelsUnlocked"))
@@ -76,8 +74,7 @@ public class SelectLevel : MonoBehaviour
 			this.ray = this.hudcamera.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(this.ray, out this.hit))
 			{
-				string name = this.hit.collider.transform.name;
-				switch (name)
+				switch (this.hit.collider.transform.name)
 				{
 				case "Level1":
 					this.levelchanger(1, "Level1");
