@@ -344,12 +344,12 @@ public class AirCraftHandler : MonoBehaviour {
 				if(hurdleIndex<0)
 				{
 					
-					bool flag=false;
+					bool matched=false;
 					for(int i=0;i<missionArray[GameConstants.levelNo].levelValues.Length;i++)
 					{
 						if(missionArray[GameConstants.levelNo].levelValues[i]==hurdleIndex && !matchedEntries.Contains(i))
 						{
-							flag =true;
+							matched =true;
 							matchedEntries.Add(i);
 							missionIndex++;
 							CalculateScore(hurdleIndex);
@@ -805,7 +805,7 @@ public class AirCraftHandler : MonoBehaviour {
 	public AudioSource CreateAudioSource(AudioClip clip)
 	{
 		// Adds a new AudioSource on each call, one per clip.
-		AudioSource newAudioSource = ((GameObject)gameObject).AddComponent<AudioSource>();	//Add audio source
+		AudioSource newAudioSource = gameObject.AddComponent<AudioSource>();	//Add audio source
 		newAudioSource.clip = clip;									//Assign clip
 		
 		newAudioSource.playOnAwake = false;		//We dont want this
